@@ -741,10 +741,8 @@ namespace jalmetro
                                             doRadioButton("tradiobutton", sImportFrm);
                                             sbForm.Append(@"			this." + sImportFrm + @".Name = """ + sImportFrm + @""";" + "\r");
                                             sbForm.Append(@"			this." + sImportFrm + @".Text = """ + sImportFrm + @""";" + "\r");
-                                            // The positions are written as quoted strings, in the
-                                            // same form as the rest of the generated text.
-                                            sbForm.Append(@"			this." + sImportFrm + @".Left = """ + iLeft_.ToString() + @""";" + "\r");
-                                            sbForm.Append(@"			this." + sImportFrm + @".Top = """ + iTop_.ToString() + @""";" + "\r");
+                                            sbForm.Append(@"			this." + sImportFrm + @".Left = " + iLeft_.ToString() + @";" + "\r");
+                                            sbForm.Append(@"			this." + sImportFrm + @".Top = " + iTop_.ToString() + @";" + "\r");
                                         }
                                         // The step runs for every item, including those of
                                         // non-radio lists, where the value is never used.
@@ -889,7 +887,7 @@ namespace jalmetro
                 sTemp = sFormSave.Substring(sFormSave.IndexOf("Top = ") + 6);                
                 sTop = sTemp.Substring(0, sTemp.IndexOf(";"));
 
-                sbForm.Append("			this.Location = new System.Drawing.Point(" + sTop + ", " + sLeft + ");" + "\r");
+                sbForm.Append("			this.Location = new System.Drawing.Point(" + sLeft + ", " + sTop + ");" + "\r");
             }
 
             //Position
@@ -1733,14 +1731,13 @@ namespace jalmetro
                     }
 					
 					
-					// Query-like types read the swapped [1, index] cell and are parented to the
-					// open panel straight away.
+					// Query-like types are parented to the open panel straight away.
 					if(Array.IndexOf(delphiSeek.aQuerySearch, sFieldType.ToLower()) > -1 )
 					{
 						// The "~`" in each template becomes the item name.
-						sbForm.Append( codeForm.myReplace(delphiSeek.aForm[1, iDelphiSeekIndex], "~`", sItemName) );
-						sbDeclarationSection.Append( codeForm.myReplace(delphiSeek.aDeclarationForm[1, iDelphiSeekIndex], "~`", sItemName) );
-						sbInitSection1.Append( codeForm.myReplace(delphiSeek.aInitForm[1, iDelphiSeekIndex], "~`", sItemName) );
+						sbForm.Append( codeForm.myReplace(delphiSeek.aForm[iDelphiSeekIndex, 1], "~`", sItemName) );
+						sbDeclarationSection.Append( codeForm.myReplace(delphiSeek.aDeclarationForm[iDelphiSeekIndex, 1], "~`", sItemName) );
+						sbInitSection1.Append( codeForm.myReplace(delphiSeek.aInitForm[iDelphiSeekIndex, 1], "~`", sItemName) );
 
 						if (alPanelNesting.Count > 0)
 						{

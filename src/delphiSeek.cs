@@ -170,7 +170,7 @@ namespace jalmetro
         /// The Delphi colour names come both with and without the "cl" prefix, so either spelling
         /// is matched.
         /// </summary>
-        public static string[] aColorSearch = new string[] { "black", "clblack", "blue", "clblue", "clfuchsia", "clltgray", "clgreen", "cllime", "maroon", "clmaroon", "navy", "clnavy", "clolive", "clpurple", "red", "clred", "clteal", "white", "clyellow", "canvas.font.color", "btnface", "clbtnface", "clmenubar", "windowtext"};
+        public static string[] aColorSearch = new string[] { "black", "clblack", "blue", "clblue", "clfuchsia", "clgreen", "clltgray", "cllime", "maroon", "clmaroon", "navy", "clnavy", "clolive", "clpurple", "red", "clred", "clteal", "white", "clyellow", "canvas.font.color", "btnface", "clbtnface", "clmenubar", "windowtext"};
         /// <summary>
         /// Column 1 is a C# expression, not just a type name. It uses Color members for fixed
         /// colours and SystemColors members for theme colours. The dimension of 24 must equal the
@@ -229,11 +229,10 @@ namespace jalmetro
         /// <summary>
         /// This key list drives three tables: aForm, aDeclarationForm and aInitForm. All four must
         /// keep the same 45 entries in the same order, because one index is used across all of
-        /// them. The two "~unused" entries are padding that keeps the count at 45. Replace one of
-        /// them, rather than appending, when adding a component, unless every size is raised
-        /// together.
+        /// them. The "~unused" entry is padding that keeps the count at 45. Replace it, rather
+        /// than appending, when adding a component, unless every size is raised together.
         /// </summary>
-        public static string[] aFormSearch = new string[] { "tedit", "tdbedit", "tcustomedit", "tchecklistbox", "tspeedbutton", "tbitbtn", "tbutton", "tcheckbox", "tdbcheckbox", "twebbrowser", "tcrviewer", "tdatetimepicker", "tprogressbar", "tmemo", "tdbmemo", "tscrollbox", "tlistbox", "tcombobox", "tdbcombobox", "tlookupcombobox", "tdblookupcombobox", "tlabel", "tdbtext", "timage", "tdbgrid", "tgrid", "tstatusbar", "tpanel", "tbevel", "tgroupbox", "tradiogroup", "tdbradiogroup", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tprintersetupdialog", "ttimer", "tmenuitem", "tquery", "tpopupmenu", "tmainmenu", "tradiobutton", "~unused", "~unused" };
+        public static string[] aFormSearch = new string[] { "tedit", "tdbedit", "tcustomedit", "tchecklistbox", "tspeedbutton", "tbitbtn", "tbutton", "tcheckbox", "tdbcheckbox", "twebbrowser", "tcrviewer", "tdatetimepicker", "tprogressbar", "tmemo", "tdbmemo", "tscrollbox", "tlistbox", "tcombobox", "tdbcombobox", "tlookupcombobox", "tdblookupcombobox", "tlabel", "tdbtext", "timage", "tdbgrid", "tgrid", "tstatusbar", "tpanel", "tbevel", "tgroupbox", "tradiogroup", "tdbradiogroup", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tprintersetupdialog", "ttimer", "tmenuitem", "tquery", "tpopupmenu", "tmainmenu", "tradiobutton", "tdatasource", "~unused" };
         /// <summary>
         /// This holds the body text emitted for one component inside the generated initialisation
         /// method. "~`" marks where the component's name is placed. For example, with a name of
@@ -306,7 +305,7 @@ namespace jalmetro
     {"tpopupmenu", "\t\t\t//\r\t\t\t//Popup Menu Strip: ~`\r\t\t\t//\r"},
     {"tmainmenu", "\t\t\t//\r\t\t\t//Menu Strip: ~`\r\t\t\t//\r"},
     {"tradiobutton", "\t\t\t//\r\t\t\t//RadioButton: ~`\r\t\t\t//\r"},
-    {"~unused", "~unused"},
+    {"tdatasource", ""},
     {"~unused", "~unused"}
 };
 
@@ -359,7 +358,7 @@ namespace jalmetro
 {"tpopupmenu", "\t\tprivate System.Windows.Forms.ContextMenuStrip ~`;\r"},
 {"tmainmenu", "\t\tprivate System.Windows.Forms.MenuStrip ~`;\r"},
 {"tradiobutton", "\t\tinternal System.Windows.Forms.RadioButton ~`;\r"},
-{"~unused", "~unused"},
+{"tdatasource", ""},
 {"~unused", "~unused"}};
 
 
@@ -422,7 +421,7 @@ namespace jalmetro
     + "\t\t\tthis.~`.SuspendLayout();\r"},
     {"tmainmenu", "\t\t\tthis.~` = new System.Windows.Forms.MenuStrip();\r" + "\t\t\tthis.~`.SuspendLayout();\r"},
     {"tradiobutton", "\t\t\tthis.~` = new System.Windows.Forms.RadioButton();\r"},
-    {"~unused", "~unused"},
+    {"tdatasource", ""},
     {"~unused", "~unused"}
 };
 
@@ -431,14 +430,15 @@ namespace jalmetro
         /// of the 45-entry tables. Only components with closing code, a parent attachment, or an
         /// empty placeholder row appear here.
         /// </summary>
-        public static string[] aFormInit2Search = new string[] { "tpopupmenu", "timage", "tdbgrid", "tgrid", "tmainmenu", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "tprintersetupdialog", "ttimer", "tquery", "~unused", "~unused" };
+        public static string[] aFormInit2Search = new string[] { "tpopupmenu", "timage", "tdbgrid", "tgrid", "tmainmenu", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "tprintersetupdialog", "ttimer", "tquery", "tdatasource", "~unused" };
         /// <summary>
         /// These are the closing statements, emitted after property code. "~~`" marks the parent
         /// container's name and "~`" marks the component's own name. For example, with a parent
         /// panel1 and a grid dg1, the timage/tdbgrid/tgrid template yields
         /// "this.panel1.Controls.Add(this.dg1);" followed by EndInit on dg1. Controls.Add has to
         /// come before EndInit and ResumeLayout so that the control is laid out inside its parent.
-        /// The empty strings for tprintersetupdialog, ttimer and tquery mean that nothing follows.
+        /// The empty strings for tprintersetupdialog, ttimer, tquery and tdatasource mean that
+        /// nothing follows.
         /// Those keys are still listed so that their lookup succeeds. The size of 17 must match the
         /// row count.
         /// </summary>
@@ -471,7 +471,7 @@ namespace jalmetro
                         {"tprintersetupdialog", ""},
                         {"ttimer", ""},
                         {"tquery", ""},
-                        {"~unused", "~unused"},
+                        {"tdatasource", ""},
                         {"~unused", "~unused"}};
 
         /// <summary>

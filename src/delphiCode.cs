@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 namespace jalmetro
 {
-	class delphiCode2
+	class delphiCode
 	{
 		/// <summary>
 		/// Holds per-unit state for the conversion run; these fields are reset or overwritten for
@@ -304,6 +304,9 @@ namespace jalmetro
 				mainForm.pbThis.Maximum = mainForm.pbThis.Maximum + (int) iSizeFormTotal + (int) ( mainForm.pbThis.Maximum * .04 * mainForm.pbThis.Step );
 				// buildTop reads bFormExists, so the .dfm check above has to run first.
 				buildTop( sFullPathName );
+				// Each form gets a parser of its own, since its fields hold one form's state.
+				if( bFormExists ) delForm = new delphiForm( mainForm, this );
+				createForm( sFullPathName );
 				mainForm.lblCurrentName.Text = "Processing the code for " + sFullPathName;
 				Application.DoEvents();
 
@@ -358,6 +361,13 @@ namespace jalmetro
 			{
 				if(mainForm.bDoingDevelopment) MessageBox.Show( "Error reading import file: " + ex.Message );
 			}
+		}
+		/// <summary>
+		/// The next line of the unit being converted; iLoopFile counts the lines read.
+		/// </summary>
+		internal string readLine()
+		{
+			return rtbSourceCode.Lines[iLoopFile++];
 		}
 		/// <summary>
 		/// Reads the unit name, marks whether this is the main module, writes the using block and
@@ -497,6 +507,9 @@ namespace jalmetro
 					"\t\t\tdbConn = new dbConnection( aUtils );\r" +
 					"\t\t}\r\r";
 			}
+			// Closes the class and the namespace here, so the unit stays balanced even when a
+			// later step of getContents fails.
+			mainForm.rtbCode.Text = mainForm.rtbCode.Text + "\t}\r}\r";
 		}
 		/// <summary>
 		/// Copies the support sources, icon, project and solution templates from the application
@@ -616,13 +629,13 @@ namespace jalmetro
 			return "0";
 		}
 		/// <summary>
-		/// Looks the color up by exact match; an unknown color falls back to white for backgrounds
-		/// and black for text. iPos9 is shared with buildTop, so its value is not kept across
+		/// Looks the color up in lower case, as the table keys are; an unknown color falls back to
+		/// white for backgrounds and black for text. iPos9 is shared with buildTop, so its value is not kept across
 		/// calls.
 		/// </summary>
 		public string translateColor( string sColor, bool bIsBackground )
 		{
-			if( ( iPos9 = Array.IndexOf( delphiSeek.aColorSearch, sColor ) ) > -1 )
+			if( ( iPos9 = Array.IndexOf( delphiSeek.aColorSearch, sColor.ToLower() ) ) > -1 )
 			{
 				return delphiSeek.aColors[iPos9,1];
 			}
@@ -709,7 +722,7 @@ namespace jalmetro
         /// Replaces only the first match, found case-insensitively, and only when it lies outside
         /// double quotes.
         /// </summary>
-        private string myReplace( string sLine, string sFind, string sReplace )
+        internal string myReplace( string sLine, string sFind, string sReplace )
         {
             return myReplaceDetail( sLine, sLine.ToUpper().IndexOf( sFind.ToUpper() ), sFind, sReplace );
         }
@@ -1090,6 +1103,37 @@ namespace jalmetro
             return iRetVal;
         }
         /// <summary>
+        /// Writes each Delphi string literal as a C# one: 'it''s' becomes "it's", and a double
+        /// quote or backslash inside the literal is escaped.
+        /// </summary>
+        internal string convertQuotes( string sLine )
+        {
+            string sOut = "";
+            bool bInString = false;
+            for( int i=0;i<sLine.Length;i++)
+            {
+                if( sLine[i] == '\'' && bInString && i+1 < sLine.Length && sLine[i+1] == '\'' )
+                {
+                    sOut = sOut + "'";
+                    i++;
+                }
+                else if( sLine[i] == '\'' )
+                {
+                    sOut = sOut + "\"";
+                    bInString = !bInString;
+                }
+                else if( bInString && ( sLine[i] == '"' || sLine[i] == '\\' ) )
+                {
+                    sOut = sOut + "\\" + sLine[i];
+                }
+                else
+                {
+                    sOut = sOut + sLine[i];
+                }
+            }
+            return sOut;
+        }
+        /// <summary>
         /// Counts non-overlapping occurrences. "((( " with "((" gives 1.
         /// </summary>
         private int countHowMany( string sLine, string sFind )
@@ -1318,6 +1362,27 @@ namespace jalmetro
 			}
 		}
 		/// <summary>
+		/// Turns the Delphi comment markers { } and (* *) that stand outside single-quoted strings
+		/// into C#'s /* */.
+		/// </summary>
+		internal string setComment( string sLine )
+		{
+			string[,] sComments = new string[ 4,2 ] { { "{", "/*" }, { "}", "*/" }, { "(*", "/*" }, { "*)", "*/" } };
+			for( int k=0;k<4;k++)
+			{
+				int iPos = sLine.IndexOf( sComments[k, 0] );
+				while( iPos > -1 )
+				{
+					if( !isInSingleQuotes( sLine, iPos ) )
+					{
+						sLine = myReplacePos( sLine, iPos, sComments[k, 0], sComments[k, 1] );
+					}
+					iPos = sLine.IndexOf( sComments[k, 0], iPos + 1 );
+				}
+			}
+			return sLine;
+		}
+		/// <summary>
 		/// Maps stored comments to output lines by index, stopping at whichever list is shorter,
 		/// and then empties the store for the next unit.
 		/// </summary>
@@ -1521,7 +1586,7 @@ namespace jalmetro
                     }
                 }
             }
-            if (containsend)
+            if (containsend && sTopSection.ToLower().IndexOf("end;") > -1)
             {
                 endpos = sTopSection.ToLower().IndexOf("end;") + 3;
             }

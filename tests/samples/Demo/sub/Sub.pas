@@ -1,0 +1,10 @@
+unit Sub;
+
+interface
+
+const
+  iLimit = 5;
+
+implementation
+
+end.
