@@ -3,7 +3,7 @@ unit Sub;
 interface
 
 const
-  iLimit = 5;
+  iLimit=5;
 
 implementation
 
