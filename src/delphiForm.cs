@@ -276,11 +276,15 @@ namespace jalmetro
                                 if (bIsAddingMenu == false)
                                 {                                    
                                     // With one level left, the collected items go straight onto
-                                    // the top menu's Items, and that level stays on the stack.
+                                    // the top menu's Items. That level and the menu's name are
+                                    // then taken off, so the next "end" closes panels again and a
+                                    // second menu starts its own list.
                                     if (alMenuNesting.Count < 2)
                                     {
                                         sbForm.Append(@"			this." + alMenuName[0].ToString() + ".Items.AddRange(new System.Windows.Forms.ToolStripItem[] {");
                                         sbForm.Append(alMenuNesting[alMenuNesting.Count - 1].ToString() + "});" + "\r");
+                                        alMenuNesting.RemoveAt(0);
+                                        alMenuName.RemoveAt(0);
                                     }
                                     else
                                     {                                        

@@ -411,7 +411,7 @@ namespace jalmetro
     + "\t\t\tthis.~`.SuspendLayout();\r"},
     {"ttabpage", "\t\t\tthis.~` = new System.Windows.Forms.TabPage();\r"
     + "\t\t\tthis.~`.SuspendLayout();\r"},
-    {"tprintersetupdialog", "\t\t\tthis.~`.UseEXDialog = true;\r"},
+    {"tprintersetupdialog", "\t\t\tthis.~` = new System.Windows.Forms.PrintDialog();\r" + "\t\t\tthis.~`.UseEXDialog = true;\r"},
     {"ttimer", "\t\t\tthis.~` = new System.Windows.Forms.Timer(this.components);\r"},
     {"tmenuitem", "\t\t\tthis.~` = new System.Windows.Forms.ToolStripMenuItem();\r"},
     {"tquery", "\t\t\tthis.~` = new System.Windows.Forms.BindingSource(this.components);\r" +
@@ -430,15 +430,15 @@ namespace jalmetro
         /// of the 45-entry tables. Only components with closing code, a parent attachment, or an
         /// empty placeholder row appear here.
         /// </summary>
-        public static string[] aFormInit2Search = new string[] { "tpopupmenu", "timage", "tdbgrid", "tgrid", "tmainmenu", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "tprintersetupdialog", "ttimer", "tquery", "tdatasource", "~unused" };
+        public static string[] aFormInit2Search = new string[] { "tpopupmenu", "timage", "tdbgrid", "tgrid", "tmainmenu", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "tprintersetupdialog", "ttimer", "tquery", "tdatasource", "tmenuitem" };
         /// <summary>
         /// These are the closing statements, emitted after property code. "~~`" marks the parent
         /// container's name and "~`" marks the component's own name. For example, with a parent
         /// panel1 and a grid dg1, the timage/tdbgrid/tgrid template yields
         /// "this.panel1.Controls.Add(this.dg1);" followed by EndInit on dg1. Controls.Add has to
         /// come before EndInit and ResumeLayout so that the control is laid out inside its parent.
-        /// The empty strings for tprintersetupdialog, ttimer, tquery and tdatasource mean that
-        /// nothing follows.
+        /// The empty strings for tprintersetupdialog, ttimer, tquery, tdatasource and tmenuitem
+        /// mean that nothing follows; menu items are added by the AddRange of their menu.
         /// Those keys are still listed so that their lookup succeeds. The size of 17 must match the
         /// row count.
         /// </summary>
@@ -472,14 +472,14 @@ namespace jalmetro
                         {"ttimer", ""},
                         {"tquery", ""},
                         {"tdatasource", ""},
-                        {"~unused", "~unused"}};
+                        {"tmenuitem", ""}};
 
         /// <summary>
         /// These are component types treated as containers that other components can nest inside.
-        /// The mixed-case "~Unused" entries never equal a lowercased key, so they only pad the
+        /// The mixed-case "~Unused" entry never equals a lowercased key, so it only pads the
         /// array.
         /// </summary>
-        public static string[] aFormNestSearch = new string[] { "tpopupmenu", "tmainmenu", "tpanel", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "~Unused", "~Unused" };
+        public static string[] aFormNestSearch = new string[] { "tpopupmenu", "tmainmenu", "tpanel", "tpagecontrol", "ttabbednotebook", "ttabsheet", "ttabpage", "tgroupbox", "tradiogroup", "tdbradiogroup", "tbevel", "~Unused" };
 
         /// <summary>
         /// These are the types handled apart from ordinary placed controls. "ttimer" appears twice.

@@ -157,7 +157,7 @@ namespace jalmetro
 		private System.Windows.Forms.Label lblSearchText;
 		internal System.Windows.Forms.TextBox tbSearchText;
 		private System.Windows.Forms.Button btnConvert;
-		private System.Windows.Forms.Button btnCancel;
+		internal System.Windows.Forms.Button btnCancel;
 		internal System.Windows.Forms.ProgressBar pbThis;
 		internal System.Windows.Forms.ProgressBar pbAll;
 		internal System.Windows.Forms.Label lblCurrentName;

@@ -106,5 +106,28 @@ namespace jalmetro.Tests
 			Assert.Equal( "Finished", fmMain.lblCurrentName.Text );
 			Assert.Contains( "public partial class Menus", File.ReadAllText( Path.Combine( sToFolder, "Menus.cs" ) ) );
 		}
+
+		[Fact]
+		public void cancelEndsTheRunAndWritesNoProject()
+		{
+			string sToFolder = testRunner.newFolder();
+			frmMain fmMain = null;
+			ArrayList alMessages = testRunner.runClosingBoxes( delegate()
+			{
+				fmMain = new frmMain();
+				fmMain.Show();
+				fmMain.tbFromFolder.Text = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "samples", "Demo" );
+				fmMain.tbToFolder.Text = sToFolder;
+				// The click waits in the window's queue until the run first pumps its messages.
+				fmMain.BeginInvoke( new System.Windows.Forms.MethodInvoker( fmMain.btnCancel.PerformClick ) );
+				fmMain.btnConvert_Click( null, EventArgs.Empty );
+			} );
+
+			Assert.Empty( alMessages );
+			Assert.True( fmMain.bIsCanceled );
+			Assert.Equal( "Cancelled", fmMain.lblCurrentName.Text );
+			Assert.Empty( Directory.GetFiles( sToFolder, "*.cs*", SearchOption.AllDirectories ) );
+			Assert.Empty( Directory.GetFiles( sToFolder, "*.sln" ) );
+		}
 	}
 }

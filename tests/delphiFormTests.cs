@@ -99,5 +99,63 @@ namespace jalmetro.Tests
 			Assert.Contains( "DBGrid1.DataSource = Query1.DataSource;", sForm );
 			Assert.DoesNotContain( "DataSource1", sForm );
 		}
+
+		/// <summary>
+		/// The form of the given objects, each a block of dfm lines.
+		/// </summary>
+		private static string form( params string[] aObjects )
+		{
+			return "object Form1: TForm1\r\n  Caption = 'Form'\r\n" + string.Join( "", aObjects ) + "end\r\n";
+		}
+
+		[Fact]
+		public void addsMenuItemsToTheirMenusAndNotToControls()
+		{
+			ArrayList alMessages = new ArrayList();
+			string sForm = parse( form( "  object MainMenu1: TMainMenu\r\n    object File1: TMenuItem\r\n      Caption = '&File'\r\n" +
+				"      object Open1: TMenuItem\r\n        Caption = '&Open'\r\n      end\r\n      object N1: TMenuItem\r\n        Caption = '-'\r\n      end\r\n" +
+				"      object Exit1: TMenuItem\r\n        Caption = 'E&xit'\r\n      end\r\n    end\r\n" +
+				"    object Help1: TMenuItem\r\n      Caption = '&Help'\r\n    end\r\n  end\r\n" ), alMessages );
+
+			Assert.Empty( alMessages );
+			Assert.Contains( "this.File1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.Open1, this.N1, this.Exit1});", sForm );
+			Assert.Contains( "this.MainMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.File1, this.Help1});", sForm );
+			Assert.Contains( "this.Controls.Add(this.MainMenu1);", sForm );
+			Assert.Equal( 1, sForm.Split( new string[] { "Controls.Add(" }, StringSplitOptions.None ).Length - 1 );
+		}
+
+		[Fact]
+		public void closesAMenuSoTheNextControlsAndMenuStandApart()
+		{
+			string sForm = parse( form( "  object MainMenu1: TMainMenu\r\n    object File1: TMenuItem\r\n      Caption = '&File'\r\n    end\r\n  end\r\n",
+				"  object Panel1: TPanel\r\n    Left = 8\r\n    Top = 8\r\n    object Label1: TLabel\r\n      Left = 4\r\n      Top = 4\r\n    end\r\n  end\r\n",
+				"  object Button1: TButton\r\n    Left = 8\r\n    Top = 150\r\n  end\r\n",
+				"  object PopupMenu1: TPopupMenu\r\n    object Copy1: TMenuItem\r\n      Caption = 'Copy'\r\n    end\r\n  end\r\n" ), new ArrayList() );
+
+			Assert.Equal( 2, sForm.Split( new string[] { "Items.AddRange(" }, StringSplitOptions.None ).Length - 1 );
+			Assert.Contains( "this.MainMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.File1});", sForm );
+			Assert.Contains( "this.PopupMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.Copy1});", sForm );
+			Assert.Contains( "this.Panel1.Controls.Add(this.Label1);", sForm );
+			Assert.Contains( "this.Controls.Add(this.Button1);", sForm );
+		}
+
+		[Fact]
+		public void parentsABevelToTheForm()
+		{
+			string sForm = parse( form( "  object Bevel1: TBevel\r\n    Left = 8\r\n    Top = 8\r\n    Width = 200\r\n    Height = 50\r\n  end\r\n",
+				"  object Button1: TButton\r\n    Left = 8\r\n    Top = 80\r\n  end\r\n" ), new ArrayList() );
+
+			Assert.Contains( "this.Controls.Add(this.Bevel1);", sForm );
+			Assert.Contains( "this.Controls.Add(this.Button1);", sForm );
+		}
+
+		[Fact]
+		public void createsThePrinterDialogBeforeUsingIt()
+		{
+			string sForm = parse( form( "  object PrinterSetupDialog1: TPrinterSetupDialog\r\n  end\r\n" ), new ArrayList() );
+			int iCreated = sForm.IndexOf( "this.PrinterSetupDialog1 = new System.Windows.Forms.PrintDialog();" );
+
+			Assert.InRange( iCreated, 0, sForm.IndexOf( "this.PrinterSetupDialog1.UseEXDialog = true;" ) );
+		}
 	}
 }
