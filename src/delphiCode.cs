@@ -219,6 +219,8 @@ namespace jalmetro
 				{
 					// The output buffers and collected declarations on mainForm are shared with
 					// other code, so they are replaced for every unit before conversion.
+					mainForm.rtbForm.Dispose();
+					mainForm.rtbCode.Dispose();
 					mainForm.rtbForm = new RichTextBox();
 					mainForm.rtbCode = new RichTextBox();
 					mainForm.sDeclarations = "";
@@ -273,7 +275,7 @@ namespace jalmetro
 		/// <summary>
 		/// Converts one unit: sets up progress, writes the header, strips comments, parses the
 		/// interface section, walks the lines for progress and cancel, then restores comments.
-		/// Errors are reported only while bDoingDevelopment is set.
+		/// An error that stops the unit is shown and marks the run as failed.
 		/// </summary>
 		public void getContents( int iWhichFile )
 		{
@@ -359,7 +361,11 @@ namespace jalmetro
 			}
 			catch( Exception ex )
 			{
-				if(mainForm.bDoingDevelopment) MessageBox.Show( "Error reading import file: " + ex.Message );
+				// The unit stops part way, so the run ends as failed and its comments are not
+				// carried into the next unit.
+				MessageBox.Show( "Error reading import file: " + ex.Message );
+				mainForm.bIsFailed = true;
+				alComments.Clear();
 			}
 		}
 		/// <summary>
@@ -536,6 +542,7 @@ namespace jalmetro
 				mainForm.pbThis.Value = 33;
 				Application.DoEvents();
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + "tsUtils.cs", RichTextBoxStreamType.PlainText );
 				// "`template" in the source templates becomes the namespace, which is the program
@@ -544,6 +551,7 @@ namespace jalmetro
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "temp.txt", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "tsUtils.cs", RichTextBoxStreamType.PlainText );
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + "tsProgram.cs", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.Text = mainForm.rtbCode.Text.Replace( "`template", mainForm.tbProgramName.Text );
@@ -551,12 +559,14 @@ namespace jalmetro
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "temp.txt", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "tsProgram.cs", RichTextBoxStreamType.PlainText );
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + "dbConnection.cs", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.Text = mainForm.rtbCode.Text.Replace( "`template", mainForm.tbProgramName.Text );
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "temp.txt", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "dbConnection.cs", RichTextBoxStreamType.PlainText );
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + mainForm.tbProgramName.Text + ".csproj.user", RichTextBoxStreamType.PlainText );
 				// The project and solution templates use a bare "template" placeholder, so every
@@ -565,6 +575,7 @@ namespace jalmetro
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + "temp.txt", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.SaveFile( mainForm.tbToFolder.Text + mainForm.tbProgramName.Text + ".csproj.user", RichTextBoxStreamType.PlainText );
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + mainForm.tbProgramName.Text + ".sln", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.Text = mainForm.rtbCode.Text.Replace( "template", mainForm.tbProgramName.Text );
@@ -573,6 +584,7 @@ namespace jalmetro
 				mainForm.pbThis.Value = 66;
 				Application.DoEvents();
 
+				mainForm.rtbCode.Dispose();
 				mainForm.rtbCode = new RichTextBox();
 				mainForm.rtbCode.LoadFile( mainForm.tbToFolder.Text + mainForm.tbProgramName.Text + ".csproj", RichTextBoxStreamType.PlainText );
 				mainForm.rtbCode.Text = mainForm.rtbCode.Text.Replace( "template", mainForm.tbProgramName.Text );
@@ -591,12 +603,12 @@ namespace jalmetro
 			}
 		}
 		/// <summary>
-		/// Returns the text before ';', which is the module name, not the {Desc} text.
+		/// Returns the text between '~' and '`', which is the {Desc} text or the module name.
 		/// </summary>
 		private string getFileDesc( int iWhichOne )
 		{
 			string sTmp = aListOfFiles[iWhichOne].ToString();
-			return sTmp.Substring( 0, sTmp.IndexOf( ";" ));
+			return sTmp.Substring( sTmp.IndexOf( "~" )+1, sTmp.IndexOf( "`" )-sTmp.IndexOf( "~" )-1 );
 		}
 		private string getFileName( int iWhichOne )
 		{
@@ -704,7 +716,7 @@ namespace jalmetro
             {
                 return "ContentAlignment.MiddleLeft";
             }
-            else if( sAlignment.Trim().ToLower().Equals( "dtaLeft" ) )
+            else if( sAlignment.Trim().ToLower().Equals( "dtaright" ) )
             {
                 return "LeftRightAlignment.Right";
             }
@@ -1249,7 +1261,7 @@ namespace jalmetro
 									{
 										// Open and close markers are counted to track whether a
 										// block comment is still open at the end of the line.
-										if( iPos1 > iPos2 && i == 0 )
+										if( iPos1 > iPos2 && !bGotOpen )
 										{ //count opens
 											iFoundMore = countHowMany( sLine.Substring( sLine.IndexOf( sComments[k, 0] ) + 1 ), sComments[k, 0] ) + 1; //set for later too
 											iFoundMore = iFoundMore - countHowMany( sLine.Substring( sLine.IndexOf( sComments[k, 0] ) + 1 ), sComments[k, 1] ); //count closes
@@ -1418,8 +1430,8 @@ namespace jalmetro
         /// <summary>
         /// Splits the interface text at each ';' and dispatches each statement by its leading
         /// keyword. Statements without a keyword keep the type of the previous section, so every
-        /// entry in a var or const block is handled as that block. The loop ends only on a
-        /// statement starting with "implementation;".
+        /// entry in a var or const block is handled as that block. The loop ends on a statement
+        /// starting with "implementation;", or when the text is used up.
         /// </summary>
         private string InterfaceMethod(string sTopSection)
         {
@@ -1482,7 +1494,7 @@ namespace jalmetro
                 }
                 sFinalOutput = sFinalOutput + sNextMatch;
             }
-            while (!bIsEnd);
+            while (!bIsEnd && sTopSection.Length > 0);
             return sFinalOutput;
         }
         /// <summary>
@@ -1515,7 +1527,7 @@ namespace jalmetro
         private string ConvertConstLine(string sConstLine)
         {
             string[] ConstVars = { "integer", "char", "string" };
-            string[] strdelim = new string[0];
+            string[] strdelim = { " ", "\t", "\r", "\n", ":", "=" };
             string[] oneline = sConstLine.Split(strdelim, StringSplitOptions.RemoveEmptyEntries);
             string constname = oneline[0];
             for (int ConstVarsCounter = 0; ConstVarsCounter < ConstVars.Length; ConstVarsCounter++)
@@ -1546,7 +1558,7 @@ namespace jalmetro
 
             for (int i = 0; i < typesectiontype.Length; i++)
             {
-                if (sLine.ToLower().IndexOf(typesectiontype[i]) > -1)
+                if (findString(sLine.ToLower(), typesectiontype[i]) > -1)
                 {
                     type = i;
                     break;

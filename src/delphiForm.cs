@@ -98,6 +98,11 @@ namespace jalmetro
         /// flush in convertObject and the read at the bottom of the main loop.
         /// </summary>
         private bool bDoneOne;
+        /// <summary>
+        /// A SQL or items block that stopped on a line it did not take sets this, so the bottom
+        /// of the main loop leaves that line to be tested on the next pass.
+        /// </summary>
+        private bool bIsLineAhead;
         private string sImportFrm, sItemName, sFieldName;
 
 		//Properties of NEW OBJECT
@@ -164,7 +169,7 @@ namespace jalmetro
 		public string parseForm(string sPathForm, string sPreText)
 		{		
             // Any exception stops parsing, but everything already appended is still returned. The
-            // error is shown only in development mode.
+            // error is shown and the run is marked as failed.
             try
             {                                
                 // Lines that fail later checks still go through readLine, which trims them and
@@ -590,6 +595,7 @@ namespace jalmetro
                                 // SQL lines follow the header line until the closing "')" is
                                 // reached.
                                 int iCounterLine;
+                                bool bIsFinalLine = false;
 
                                 sSQLstring = sImportFrm.Substring(sImportFrm.ToLower().IndexOf("sql.strings = (") + 15);
                                 
@@ -597,17 +603,21 @@ namespace jalmetro
                                 //loop and append the match of #9'xxx or 'xxx'#9+ until match the ')
                                 if (sSQLstring.IndexOf("')") == -1)
                                 {                                    
-                                    // At most 128 continuation lines are read. The loop also stops
-                                    // at "end", "Left = " or "Top = ", so a missing closing paren
-                                    // cannot swallow the rest of the object.
+                                    // At most 128 continuation lines are read. The loop stops
+                                    // after the line ending in "')", and also at "end", "Left = "
+                                    // or "Top = ", so a missing closing paren cannot swallow the
+                                    // rest of the object.
                                     for (iCounterLine = 0; 
                                         iCounterLine < 128 
+                                        && bIsFinalLine == false
                                         && readLine() 
                                         && !sImportFrm.Trim().ToLower().Equals("end")
                                         && sImportFrm.Trim().ToLower().IndexOf("left = ") != 0
                                         && sImportFrm.Trim().ToLower().IndexOf("top = ") != 0;
                                         iCounterLine++)
                                     {
+                                        bIsFinalLine = sImportFrm.Trim().EndsWith("')");
+
                                         //Remove initial tab
                                         if (sImportFrm.TrimStart().StartsWith("#9'"))
                                         {
@@ -649,6 +659,7 @@ namespace jalmetro
                                         sSQLstring = sSQLstring.Replace("'#39", "'");
                                         sSQLstring = sSQLstring.Replace("#9'", "");
                                     }
+                                    bIsLineAhead = bIsFinalLine == false && iCounterLine < 128;
                                 }
 
                                 //Remove extra quote, term and white space
@@ -685,8 +696,8 @@ namespace jalmetro
                                     // 128 lines, or at "end" or "Left = ".
                                     for (iCounterLine = 0;
                                         iCounterLine < 128
-                                        && readLine()
                                         && bIsFinalComma == false
+                                        && readLine()
                                         && !sImportFrm.Trim().ToLower().Equals("end")
                                         && sImportFrm.Trim().ToLower().IndexOf("left = ") != 0;
                                         iCounterLine++)
@@ -763,6 +774,7 @@ namespace jalmetro
                                             sComboItems = sComboItems + ",\r";
                                         }
                                     }
+                                    bIsLineAhead = bIsFinalComma == false && iCounterLine < 128;
 
                                     //Close RadioButton objects
                                     if (sFieldType.ToLower().IndexOf("tradiogroup") > -1 || sFieldType.ToLower().IndexOf("tdbradiogroup") > -1)
@@ -836,12 +848,13 @@ namespace jalmetro
 
                     //So you don't read the next line before you
                     //process the current one
-                    if (bDoneOne == true)
+                    if (bDoneOne == true && bIsLineAhead == false)
                     {
-                        // Branches that read ahead, such as SQL, items and columns, leave a later
-                        // line in sImportFrm. That line is still tested on the next pass.
+                        // A SQL or items block that stopped on a line it did not take leaves it
+                        // in sImportFrm, and that line is tested on the next pass.
                         readLine();
                     }//end ^
+                    bIsLineAhead = false;
 
                     if (mainForm.bIsCanceled)
                     {
@@ -852,13 +865,12 @@ namespace jalmetro
             }//end try
             catch (Exception exThrown)
             {
-				if(mainForm.bDoingDevelopment)
-				{
-					MessageBox.Show("Parsing Form: " + exThrown.Message + "\r" + 
-						"    Line: " + sImportFrm + "\r" + 
-						"    Line # " + iLoopFile + "\r" + 
-						"    Form: " + sPathForm);
-				}
+				// The form is converted only up to the failing line, so the run ends as failed.
+				mainForm.bIsFailed = true;
+				MessageBox.Show("Parsing Form: " + exThrown.Message + "\r" + 
+					"    Line: " + sImportFrm + "\r" + 
+					"    Line # " + iLoopFile + "\r" + 
+					"    Form: " + sPathForm);
             }
             finally
             {
@@ -1017,7 +1029,7 @@ namespace jalmetro
                 sTemp = sFormSave.Substring(sFormSave.IndexOf("OnMouseUp = ") + 12);                
                 sOnMouseUp = sTemp.Substring(0, sTemp.IndexOf(";"));
 
-                sbForm.Append(@"			this.MouseUp += new System.MouseEventHandler(this." + sOnMouseUp + ");" + "\r");
+                sbForm.Append(@"			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this." + sOnMouseUp + ");" + "\r");
             }
 
             if (sFormSave.IndexOf("OnMouseMove = ") > -1)
@@ -1025,7 +1037,7 @@ namespace jalmetro
                 sTemp = sFormSave.Substring(sFormSave.IndexOf("OnMouseMove = ") + 14);                
                 sOnMouseMove = sTemp.Substring(0, sTemp.IndexOf(";"));
 
-                sbForm.Append(@"			this.MouseMove += new System.MouseEventHandler(this." + sOnMouseMove + ");" + "\r");
+                sbForm.Append(@"			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this." + sOnMouseMove + ");" + "\r");
             }
 
             if (sFormSave.IndexOf("OnEnter = ") > -1)
@@ -1250,9 +1262,7 @@ namespace jalmetro
 			
             if (sBorderStyle.Equals("") == false)
             {
-                // This targets "this", so a border style found on any child sets the form's
-                // FormBorderStyle.
-                sbForm.Append("			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle." + translateBorderStyle(sBorderStyle) + ";" + "\r");
+                sbForm.Append("			this." + sItemName + ".BorderStyle = System.Windows.Forms.BorderStyle." + translateBorderStyle(sBorderStyle) + ";" + "\r");
             }
 			
             if (sFontColor.Equals("") == false)
@@ -1901,9 +1911,8 @@ namespace jalmetro
 
 				while (sImportFrm != null && sImportFrm.IndexOf("end>") == -1)
 				{
-					// Lines containing "item" open a column block and produce nothing. This test
-					// also catches any other line that contains that word.
-					if (sImportFrm.IndexOf("item") > -1)
+					// An "item" line opens a column block and produces nothing.
+					if (sImportFrm.Equals("item"))
 					{
 					}
 					else if (sImportFrm.IndexOf("FieldName = '") > -1)

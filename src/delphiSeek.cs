@@ -18,7 +18,7 @@ namespace jalmetro
         /// and tokens are never longer than the text between two of them. Adding a character here
         /// changes which words can reach the keyword, type and operator tables below.
         /// </summary>
-        public static char[] cSeek = new char[] { ' ', '\r', '\n', '\t', '.', ';', ',', '+', '-', ')', '(', '}', '{', ']', '[', '>', '<', '=', '!' };     // Delphi split delimiter
+        public static char[] cSeek = new char[] { ' ', '\r', '\n', '\t', '.', ';', ',', '+', '-', ')', '(', '}', '{', ']', '[', '>', '<', '=', '!', ':' };     // Delphi split delimiter
 
         /// <summary>
         /// The entries must stay in the same order as the rows of aDataTypes. Then the position
@@ -55,7 +55,7 @@ namespace jalmetro
             { "variant", "object" },
             { "widechar", "string" },
             { "widestring", "string" },
-            { "word", "short" },
+            { "word", "ushort" },
             { "textfile", "System.IO.FileInfo" },
             { "tdate", "System.DateTime" },
             { "tdatetime", "System.DateTime" },
@@ -64,7 +64,7 @@ namespace jalmetro
             { "pointer", "object" },
             { "tpoint", "Point" },
             { "trect", "Rectangle" },
-            { "file", "System.IO.File" },
+            { "file", "System.IO.FileStream" },
             { "plongint", "long" },
             { "pinteger", "int" },
             { "pcardinal", "double" },
@@ -108,8 +108,8 @@ namespace jalmetro
             { "longbool", "bool" },
             { "wordbool", "bool" },
             { "hmodule", "long" },
-            { "tlargeinteger", "int" },
-            { "plargeinteger", "int" },
+            { "tlargeinteger", "long" },
+            { "plargeinteger", "long" },
             { "uint", "int" },
             { "pwidechar", "string" },
             { "toleenum", "long" },
@@ -154,7 +154,7 @@ namespace jalmetro
             { "tcombobox", "ComboBox" },
             { "tdbcombobox", "ComboBox" },
             { "tcolor", "Color" },
-            { "tcomponent", "Image" },
+            { "tcomponent", "Component" },
             { "timage", "Image" },
             { "ihtmlelementcollection", "HtmlElementCollection" },
             { "ihtmldocument2", "HtmlDocument" },
@@ -212,7 +212,7 @@ namespace jalmetro
         /// The size of 7 must equal the row count. Column 1 is pasted in place of the Delphi word.
         /// </summary>
         public static string[,] aOperator = new string[7,2]{{ "mod", "%" },
-            { "div", @"\" },
+            { "div", "/" },
             { "or", "||" },
             { "and", "&&" },
             { "xor", "^" },

@@ -36,6 +36,9 @@ namespace jalmetro
                 // Matching is case-insensitive; iStartIndex stays relative to the whole code so
                 // iEndIndex can be made absolute.
                 iStartIndex = sSection.ToLower().IndexOf(sBeginWord.ToLower());
+                // A begin word that is not in the code has no section.
+                if (iStartIndex == -1)
+                    return "";
                 sSection = sSection.Substring(iStartIndex);
             }
 
@@ -44,7 +47,10 @@ namespace jalmetro
                 // iTestEnd points at the last character of the end word; for "end;" found at 10 it
                 // is 13, and the section keeps characters 0 to 13.
                 int iEndW = sEndWord.Length - 1;
-                iTestEnd = sSection.ToLower().IndexOf(sEndWord.ToLower()) + iEndW;
+                iTestEnd = sSection.ToLower().IndexOf(sEndWord.ToLower());
+                if (iTestEnd == -1)
+                    throw new ArgumentException("'" + sEndWord + "' is not found after '" + sBeginWord + "'.");
+                iTestEnd = iTestEnd + iEndW;
                 sSection = sSection.Substring(0, iTestEnd + 1);
                 iEndIndex = iTestEnd + iStartIndex;
             };
@@ -70,6 +76,8 @@ namespace jalmetro
                     else
                     {
                         iInOutCount--;
+                        if (sBSection.IndexOf("end", iTestEnd) == -1)
+                            throw new ArgumentException("'end' is not found after '" + sBeginWord + "'.");
                         // Plus 2 lands on the final "d" of "end", so the next search starts inside
                         // the word and does not match the same "end" again.
                         iTestEnd = sBSection.IndexOf("end", iTestEnd) + 2;
@@ -86,7 +94,8 @@ namespace jalmetro
 
         /// <summary>
         /// Uses the earliest of any begin word and the earliest of any end word after it. The loops
-        /// compare raw lowercase text, so words should be passed in lower case.
+        /// compare raw lowercase text, so words should be passed in lower case. With no begin word
+        /// in the code the section is empty.
         /// </summary>
         public string grabber(String[] sBeginWords, String[] sEndWords, String sCode)
         {
@@ -104,23 +113,26 @@ namespace jalmetro
                         iStartIndex = iFindWord;
                     }
             }
+            if (iStartIndex == -1)
+                return "";
             sTestCode = sTestCode.Substring(iStartIndex);
 
 
             iEndIndex = -1;
-            // The bound is sBeginWords.Length, so sEndWords needs at least as many entries. The
-            // search starts at 1 so an end word equal to the begin word does not match its own
-            // start.
-            for (int iArrayIndexEnd = 0; iArrayIndexEnd < sBeginWords.Length; iArrayIndexEnd++)
+            // The search starts at 1 so an end word equal to the begin word does not match its own
+            // start. A found word is compared with the start of the nearest one so far.
+            for (int iArrayIndexEnd = 0; iArrayIndexEnd < sEndWords.Length; iArrayIndexEnd++)
             {
                 int iFindWord = sTestCode.IndexOf(sEndWords[iArrayIndexEnd], 1);
-                if ((iEndIndex == -1) || (iFindWord < iEndIndex))
+                if ((iEndIndex == -1) || (iFindWord < iEndIndex - sEndWord.Length))
                     if (iFindWord != -1)
                     {
                         sEndWord = sEndWords[iArrayIndexEnd];
                         iEndIndex = iFindWord + sEndWords[iArrayIndexEnd].Length;
                     }
             }
+            if (iEndIndex == -1)
+                throw new ArgumentException("No end word is found after '" + sBeginWord + "'.");
             // iEndIndex was measured from the section start and includes the end word, so adding
             // iStartIndex makes it absolute.
             iEndIndex = iStartIndex + iEndIndex;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 namespace jalmetro.Tests
@@ -37,7 +36,7 @@ namespace jalmetro.Tests
 			Assert.Contains( "this.Button1.Text = \"OK\";", sDesigner );
 			Assert.Contains( "this.Controls.Add(this.Label1);", sDesigner );
 			Assert.Contains( "public Helper()", File.ReadAllText( Path.Combine( sToFolder, "Helper.cs" ) ) );
-			// Sub.pas's const line has no spaces, which stops its conversion part way.
+			// Sub.pas's const line has no spaces around its '='.
 			foreach( string sFile in new string[] { "Main.cs", "Main.Designer.cs", "Helper.cs", Path.Combine( "sub", "Sub.cs" ) } )
 			{
 				string sCode = File.ReadAllText( Path.Combine( sToFolder, sFile ) );
@@ -63,16 +62,7 @@ namespace jalmetro.Tests
 			string sFromFolder = testRunner.writeFiles(
 				"P.dpr", "program P;\r\nuses\r\n  Forms,\r\n  Main in 'Main.pas' {Main window: the form},\r\n  Helper in 'Helper.pas',\r\n  Windows;\r\nbegin\r\nend.",
 				"Main.pas", sUnit, "Helper.pas", sUnit );
-			ArrayList alFiles = null;
-			testRunner.runClosingBoxes( delegate()
-			{
-				frmMain fmMain = new frmMain();
-				fmMain.tbFromFolder.Text = sFromFolder + "\\";
-				fmMain.tbToFolder.Text = testRunner.newFolder() + "\\";
-				delphiCode dcCode = new delphiCode();
-				dcCode.deliphiCode( fmMain );
-				alFiles = (ArrayList) typeof( delphiCode ).GetField( "aListOfFiles", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( dcCode );
-			} );
+			ArrayList alFiles = (ArrayList) testRunner.runCode( sFromFolder, "aListOfFiles" );
 
 			Assert.Equal( new object[] { "Main;Main.pas~Main window`" + sUnit.Length + "%0", "Helper;Helper.pas~Helper`" + sUnit.Length + "%0" }, alFiles.ToArray() );
 		}
@@ -93,18 +83,45 @@ namespace jalmetro.Tests
 			Assert.StartsWith( sMessage, (string) alMessages[0] );
 		}
 
-		[Fact]
-		public void convertsAUnitWhoseInterfaceEndsWithAnEmptyClass()
+		[Theory]
+		[InlineData( "unit Menus;\r\n\r\ninterface\r\n\r\ntype\r\n  TfrmMenus = class(TForm)\r\n  end;\r\n\r\nimplementation\r\n\r\nend." )]
+		[InlineData( "unit Menus;\r\n\r\ninterface\r\n\r\nprocedure ShowImplementationNotes;\r\n\r\nimplementation\r\n\r\nend." )]
+		[InlineData( "unit Menus;\r\n\r\nimplementation\r\n\r\nend." )]
+		public void convertsAUnitWhateverItsInterfaceHolds( string sUnit )
 		{
 			ArrayList alMessages = new ArrayList();
 			string sToFolder = testRunner.newFolder();
 			frmMain fmMain = testRunner.convert( testRunner.writeFiles(
-				"Menus.dpr", "program Menus;\r\nuses\r\n  Menus in 'Menus.pas';\r\nbegin\r\nend.",
-				"Menus.pas", "unit Menus;\r\n\r\ninterface\r\n\r\ntype\r\n  TfrmMenus = class(TForm)\r\n  end;\r\n\r\nimplementation\r\n\r\nend." ), sToFolder, alMessages );
+				"Menus.dpr", "program Menus;\r\nuses\r\n  Menus in 'Menus.pas';\r\nbegin\r\nend.", "Menus.pas", sUnit ), sToFolder, alMessages );
 
 			Assert.Empty( alMessages );
 			Assert.Equal( "Finished", fmMain.lblCurrentName.Text );
 			Assert.Contains( "public partial class Menus", File.ReadAllText( Path.Combine( sToFolder, "Menus.cs" ) ) );
+		}
+
+		[Fact]
+		public void reportsAUnitItCannotConvertAndFails()
+		{
+			ArrayList alMessages = new ArrayList();
+			frmMain fmMain = testRunner.convert( testRunner.writeFiles(
+				"P.dpr", "program P;\r\nuses\r\n  Cut in 'Cut.pas';\r\nbegin\r\nend.",
+				"Cut.pas", "unit Cut;\r\n\r\ninterface\r\n\r\nconst\r\n  iMax = 5;\r\n" ), testRunner.newFolder(), alMessages );
+
+			Assert.True( fmMain.bIsFailed );
+			Assert.Equal( "Failed", fmMain.lblCurrentName.Text );
+			Assert.Equal( new object[] { "Error reading import file: 'implementation' is not found after 'interface'." }, alMessages.ToArray() );
+		}
+
+		[Fact]
+		public void removesACommentThatSpansSeveralLines()
+		{
+			string sFromFolder = testRunner.writeFiles(
+				"P.dpr", "program P;\r\nuses\r\n  Notes in 'Notes.pas';\r\nbegin\r\nend.",
+				"Notes.pas", "unit Notes;\r\n\r\ninterface\r\n\r\n{ Shared helpers for\r\n  the TGhost class\r\n  and more }\r\nconst\r\n  iMax = 5;\r\n\r\nimplementation\r\n\r\nend." );
+			string sCode = ( (System.Windows.Forms.RichTextBox) testRunner.runCode( sFromFolder, "rtbSourceCode" ) ).Text;
+
+			Assert.DoesNotContain( "TGhost", sCode );
+			Assert.Contains( "iMax = 5;", sCode );
 		}
 
 		[Fact]

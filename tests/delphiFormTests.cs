@@ -150,6 +150,32 @@ namespace jalmetro.Tests
 		}
 
 		[Fact]
+		public void readsAnItemListAndSqlUpToTheirClosingLines()
+		{
+			string sForm = parse( form( "  object Panel1: TPanel\r\n    Left = 8\r\n    Top = 8\r\n" +
+				"    object ComboBox1: TComboBox\r\n      Left = 8\r\n      Top = 8\r\n      Items.Strings = (\r\n        'Red'\r\n        'Green')\r\n    end\r\n  end\r\n",
+				"  object Button1: TButton\r\n    Left = 8\r\n    Top = 80\r\n  end\r\n",
+				"  object Query1: TQuery\r\n    SQL.Strings = (\r\n      'select * from Customers'\r\n      'where Id = :Id')\r\n" +
+				"    ParamData = <\r\n      item\r\n        Name = 'Id'\r\n      end>\r\n    Left = 200\r\n    Top = 8\r\n  end\r\n" ), new ArrayList() );
+
+			Assert.Contains( "this.Panel1.Controls.Add(this.ComboBox1);", sForm );
+			Assert.Contains( "this.Controls.Add(this.Button1);", sForm );
+			Assert.Contains( "Query1.DataSource = dbConn.GetData(\"select * from Customers where Id = :Id\");", sForm );
+		}
+
+		[Fact]
+		public void writesTheFormsMouseHandlersAndAChildsBorder()
+		{
+			string sForm = parse( "object Form1: TForm1\r\n  Caption = 'Form'\r\n  OnMouseMove = FormMouseMove\r\n  OnMouseUp = FormMouseUp\r\n" +
+				"  object Panel1: TPanel\r\n    Left = 8\r\n    Top = 8\r\n    BorderStyle = bsSingle\r\n  end\r\nend\r\n", new ArrayList() );
+
+			Assert.Contains( "this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FormMouseUp);", sForm );
+			Assert.Contains( "this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FormMouseMove);", sForm );
+			Assert.Contains( "this.Panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;", sForm );
+			Assert.DoesNotContain( "FormBorderStyle", sForm );
+		}
+
+		[Fact]
 		public void createsThePrinterDialogBeforeUsingIt()
 		{
 			string sForm = parse( form( "  object PrinterSetupDialog1: TPrinterSetupDialog\r\n  end\r\n" ), new ArrayList() );

@@ -75,6 +75,23 @@ namespace jalmetro.Tests
 		}
 
 		/// <summary>
+		/// Runs delphiCode on the From folder into a new folder, as Convert does, and returns the
+		/// named field that the run left in it.
+		/// </summary>
+		internal static object runCode( string sFromFolder, string sField )
+		{
+			delphiCode dcCode = new delphiCode();
+			runClosingBoxes( delegate()
+			{
+				frmMain fmMain = new frmMain();
+				fmMain.tbFromFolder.Text = sFromFolder + "\\";
+				fmMain.tbToFolder.Text = newFolder() + "\\";
+				dcCode.deliphiCode( fmMain );
+			} );
+			return typeof( delphiCode ).GetField( sField, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( dcCode );
+		}
+
+		/// <summary>
 		/// A new empty folder.
 		/// </summary>
 		internal static string newFolder()
