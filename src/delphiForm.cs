@@ -1444,6 +1444,11 @@ namespace jalmetro
 			
             if (sHint.Equals("") == false)
             {
+                // Quotes are escaped and apostrophes decoded, as for captions.
+                sHint = sHint.Replace("\"", "\\\"");
+                sHint = sHint.Replace("'#39'", "'");
+                sHint = sHint.Replace("#39'", "'");
+                sHint = sHint.Replace("'#39", "'");
                 // Menu items carry their own ToolTipText. Other controls use the shared toolTip1.
                 if (sFieldType.ToLower().Equals("tmenuitem"))
                 {
