@@ -16,7 +16,7 @@ namespace jalmetro
 		private int iLoopFile;
 		private int iLoopAll;
 		private int iDemoIsStopping;
-		private int iPos9;
+		private int iFoundIndex;
 		private long iSizeFormTotal;
 		private int iTwirl;
 		private bool bIsMainPas;
@@ -62,12 +62,12 @@ namespace jalmetro
 			"\t\t\tthis.components = new System.ComponentModel.Container();\r"+
 			"";
 
-        #region methods converted
+        #region Conversion methods
 		/// <summary>
 		/// Entry point. The wait cursor is shown for the whole run because loopAllFiles only yields
 		/// to the UI through Application.DoEvents.
 		/// </summary>
-		public void deliphiCode(frmMain _mainForm)
+		public void convertProject(frmMain _mainForm)
 		{
 			mainForm = _mainForm;
 			Cursor.Current = Cursors.WaitCursor;
@@ -319,14 +319,12 @@ namespace jalmetro
 				int iLoop = 0;
 				int iPos = 0;
 				int iEnd = rtbSourceCode.Lines.Length;
-                string rtbSourceCodeText = rtbSourceCode.Text.ToString();
 
-                getSection convert_section = new getSection();
+                getSection mySection = new getSection();
                 // Passes only the text between "interface" and "implementation" to
                 // InterfaceMethod. This call fills alCurFilesUses, so its result is read after
                 // that point.
-                string convert_section_result = convert_section.grabber("interface", "implementation", rtbSourceCodeText);
-                InterfaceMethod(convert_section_result);
+                InterfaceMethod(mySection.grabber("interface", "implementation", rtbSourceCode.Text));
 
 				alCurFilesUses.Clear();
 
@@ -382,11 +380,11 @@ namespace jalmetro
 		private void buildTop( string sFileName )
 		{
 			//grab the unit Name
-			if( (iPos9=findString( rtbSourceCode.Text, "unit" )) > -1 )
+			if( (iFoundIndex=findString( rtbSourceCode.Text, "unit" )) > -1 )
 			{
 				// The +5 skips "unit ". For "unit Main;" the name is the text up to the ';', which
 				// is "Main".
-				sFormName = rtbSourceCode.Text.Substring( iPos9+5, rtbSourceCode.Text.IndexOf( ";", iPos9 )-iPos9-5 );
+				sFormName = rtbSourceCode.Text.Substring( iFoundIndex+5, rtbSourceCode.Text.IndexOf( ";", iFoundIndex )-iFoundIndex-5 );
 			}
 			else
 			{
@@ -642,14 +640,14 @@ namespace jalmetro
 		}
 		/// <summary>
 		/// Looks the color up in lower case, as the table keys are; an unknown color falls back to
-		/// white for backgrounds and black for text. iPos9 is shared with buildTop, so its value is not kept across
-		/// calls.
+		/// white for backgrounds and black for text. iFoundIndex is shared with buildTop, so its
+		/// value is not kept across calls.
 		/// </summary>
 		public string translateColor( string sColor, bool bIsBackground )
 		{
-			if( ( iPos9 = Array.IndexOf( delphiSeek.aColorSearch, sColor.ToLower() ) ) > -1 )
+			if( ( iFoundIndex = Array.IndexOf( delphiSeek.aColorSearch, sColor.ToLower() ) ) > -1 )
 			{
-				return delphiSeek.aColors[iPos9,1];
+				return delphiSeek.aColors[iFoundIndex,1];
 			}
 			else 
 			{
@@ -1426,7 +1424,7 @@ namespace jalmetro
 		}
         #endregion
 
-        #region new
+        #region Interface section methods
         /// <summary>
         /// Splits the interface text at each ';' and dispatches each statement by its leading
         /// keyword. Statements without a keyword keep the type of the previous section, so every
@@ -1450,7 +1448,7 @@ namespace jalmetro
 
                 getSection mySection = new getSection();
 
-                sNextMatch = mySection.grabber("","" + ";", sTopSection);
+                sNextMatch = mySection.grabber("", ";", sTopSection);
                 sTopSection = sTopSection.Substring(mySection.iEndIndex+1);
                 //get the section type
                 for (int i = 0; i < sNextStart.Length; i++)

@@ -41,7 +41,7 @@ namespace jalmetro
 			// The conversion joins folder and file names with no separator.
 			if( !tbFromFolder.Text.EndsWith( "\\" ) ) tbFromFolder.Text = tbFromFolder.Text + "\\";
 			if( !tbToFolder.Text.EndsWith( "\\" ) ) tbToFolder.Text = tbToFolder.Text + "\\";
-			new delphiCode().deliphiCode( this );
+			new delphiCode().convertProject( this );
 			if( bIsFailed ) lblCurrentName.Text = "Failed";
 			else if( bIsCanceled ) lblCurrentName.Text = "Cancelled";
 			else lblCurrentName.Text = "Finished";

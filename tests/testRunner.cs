@@ -86,7 +86,7 @@ namespace jalmetro.Tests
 				frmMain fmMain = new frmMain();
 				fmMain.tbFromFolder.Text = sFromFolder + "\\";
 				fmMain.tbToFolder.Text = newFolder() + "\\";
-				dcCode.deliphiCode( fmMain );
+				dcCode.convertProject( fmMain );
 			} );
 			return typeof( delphiCode ).GetField( sField, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( dcCode );
 		}
