@@ -675,20 +675,20 @@ namespace jalmetro
                                 //loop and append the match of #9'xxx or 'xxx'#9+ until match the ')
                                 if (sComboItems.IndexOf("')") == -1)
                                 {
-                                    int iLeft_, iTop_, iCounterLine;
+                                    int iRadioLeft, iRadioTop, iCounterLine;
                                     bool bIsFinalComma;
 
                                     // These are the default radio button offsets inside the group.
                                     // The top value grows by 20 for each item.
-                                    iLeft_ = 12;
-                                    iTop_ = 18;     //Added for RadioGroups, added to and converted to string in this method
+                                    iRadioLeft = 12;
+                                    iRadioTop = 18;     //Added for RadioGroups, added to and converted to string in this method
                                     if (sLeft.Equals("") && Utils.isNumeric(sLeft))
                                     {
-                                        iLeft_ = Convert.ToInt32(sLeft) + 12;
+                                        iRadioLeft = Convert.ToInt32(sLeft) + 12;
                                     }
                                     if (sTop.Equals("") && Utils.isNumeric(sTop))
                                     {
-                                        iTop_ = Convert.ToInt32(sTop) + 12;
+                                        iRadioTop = Convert.ToInt32(sTop) + 12;
                                     }
 
                                     bIsFinalComma = false;
@@ -756,12 +756,12 @@ namespace jalmetro
                                             doRadioButton("tradiobutton", sImportFrm);
                                             sbForm.Append(@"			this." + sImportFrm + @".Name = """ + sImportFrm + @""";" + "\r");
                                             sbForm.Append(@"			this." + sImportFrm + @".Text = """ + sImportFrm + @""";" + "\r");
-                                            sbForm.Append(@"			this." + sImportFrm + @".Left = " + iLeft_.ToString() + @";" + "\r");
-                                            sbForm.Append(@"			this." + sImportFrm + @".Top = " + iTop_.ToString() + @";" + "\r");
+                                            sbForm.Append(@"			this." + sImportFrm + @".Left = " + iRadioLeft.ToString() + @";" + "\r");
+                                            sbForm.Append(@"			this." + sImportFrm + @".Top = " + iRadioTop.ToString() + @";" + "\r");
                                         }
                                         // The step runs for every item, including those of
                                         // non-radio lists, where the value is never used.
-                                        iTop_ += 20;
+                                        iRadioTop += 20;
                                         
 
 
@@ -1822,12 +1822,12 @@ namespace jalmetro
 					string sInitForm2 = @"			this.~~`.Controls.Add(this.~`);" + "\r";
 					
 					// handles where the parent fields should be referenced if is also a control to the form
-					int iFormCongIndex;
+					int iFormInitIndex;
 					// Some types replace the default parenting template with their own from
 					// aFormInit2.
-					if((iFormCongIndex = Array.IndexOf(delphiSeek.aFormInit2Search, sFieldType.ToLower())) > -1)
+					if((iFormInitIndex = Array.IndexOf(delphiSeek.aFormInit2Search, sFieldType.ToLower())) > -1)
 					{
-						sInitForm2 = delphiSeek.aFormInit2[iFormCongIndex, 1];
+						sInitForm2 = delphiSeek.aFormInit2[iFormInitIndex, 1];
 					}
 
                     // Nesting types have already pushed themselves, so their parent is the entry
