@@ -62,13 +62,13 @@ namespace jalmetro
                         int iOffset = 0;
                         int iPCommaPosition = sBodyList.IndexOf(",");
                         int iPPPosition = sBodyList.IndexOf("(");
-                        int iPMCommaPosition = _codeForm.findMatchingParenthasis(sBodyList);
+                        int iPCloseParenPosition = _codeForm.findMatchingParenthasis(sBodyList);
 
                         // When a parenthesis opens before the first comma and that comma sits
                         // inside the matched group, the whole nested call is one argument, so the
                         // comma search starts after its closing parenthesis.
-                        if (iPPPosition > -1 && iPCommaPosition > iPPPosition && iPCommaPosition < iPMCommaPosition) // a method call
-                            iOffset = iPMCommaPosition;
+                        if (iPPPosition > -1 && iPCommaPosition > iPPPosition && iPCommaPosition < iPCloseParenPosition) // a method call
+                            iOffset = iPCloseParenPosition;
                         else if (sBodyList.IndexOf(",") > -1)
                         {// doesn't look like a straight forward method call, look for commas in substrings, strings, etc.
                             // These checks run in order and each only moves iOffset forward, so a

@@ -61,26 +61,26 @@ namespace jalmetro
             if (bEndofFileWithExtraENDs) // various begin/end 
             {
                 int iInOutCount = 0;
-                string sBSection = sSection.ToLower();
+                string sLowerSection = sSection.ToLower();
                 iEndIndex = 0;
                 iTestEnd = 0;
 
                 do
                 {
-                    if (IsBeforeEnd("case", sBSection, iTestEnd) || IsBeforeEnd("begin", sBSection, iTestEnd)
-                        || IsBeforeEnd("except", sBSection, iTestEnd))
+                    if (IsBeforeEnd("case", sLowerSection, iTestEnd) || IsBeforeEnd("begin", sLowerSection, iTestEnd)
+                        || IsBeforeEnd("except", sLowerSection, iTestEnd))
                     {
                         iInOutCount++;
-                        iTestEnd = NextIndexCaseBegExc(sBSection, iTestEnd);
+                        iTestEnd = NextIndexCaseBegExc(sLowerSection, iTestEnd);
                     }
                     else
                     {
                         iInOutCount--;
-                        if (sBSection.IndexOf("end", iTestEnd) == -1)
+                        if (sLowerSection.IndexOf("end", iTestEnd) == -1)
                             throw new ArgumentException("'end' is not found after '" + sBeginWord + "'.");
                         // Plus 2 lands on the final "d" of "end", so the next search starts inside
                         // the word and does not match the same "end" again.
-                        iTestEnd = sBSection.IndexOf("end", iTestEnd) + 2;
+                        iTestEnd = sLowerSection.IndexOf("end", iTestEnd) + 2;
                     }
                 } while (iInOutCount > 0);
 
